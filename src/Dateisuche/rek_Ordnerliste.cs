@@ -87,9 +87,10 @@ namespace Dateisuche
 				DirectoryInfo[] strDirs = dir.GetDirectories();
 		
 				// Subfolders named ReinstallBackups are skipped by comparing their string form
-				// case-sensitively. Every other subfolder is searched recursively, so the
-				// recursion is as deep as the folder tree.
-				for (int i=0 ; i < strDirs.Length; i++) if(Convert.ToString(strDirs[i])!="ReinstallBackups")Sucher(strDirs[i].FullName);
+				// case-sensitively, and so are links and junctions (ReparsePoint), which could
+				// lead back into a folder above. Every other subfolder is searched recursively, so
+				// the recursion is as deep as the folder tree.
+				for (int i=0 ; i < strDirs.Length; i++) if(Convert.ToString(strDirs[i])!="ReinstallBackups" && (strDirs[i].Attributes & FileAttributes.ReparsePoint)==0)Sucher(strDirs[i].FullName);
 			}
 
 			catch (StackOverflowException e)

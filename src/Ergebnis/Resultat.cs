@@ -111,6 +111,7 @@ namespace Ergebnis
 			this.Txtbox.Size = new System.Drawing.Size(290, 300);
 			this.Txtbox.TabIndex = 0;
 			this.Txtbox.Text = "";
+			this.Txtbox.LinkClicked += new System.Windows.Forms.LinkClickedEventHandler(this.Txtbox_LinkClicked);
 			// 
 			// columnHeader_id
 			// 

@@ -79,7 +79,7 @@ namespace Holmes
 			//
 			Start = new System.Windows.Forms.Button();
 			Start.Text = "Suche!";
-			Start.Size = new System.Drawing.Size(70, 20);
+			Start.Size = new System.Drawing.Size(70, 23);
 			Start.Location = new Point(120,10);
 			Start.Click += new System.EventHandler(Start_Click);
 
@@ -126,7 +126,7 @@ namespace Holmes
 		/// </summary>
 		/// 
 		/// <returns>gibt keinen Wert zurück</returns>
-		
+		[STAThread]
 		static void Main() 
 		{
 			Application.Run(new Hauptfenster());
