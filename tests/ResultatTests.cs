@@ -89,11 +89,12 @@ namespace Holmes.Tests
 		[Fact]
 		public void Mailsuche_findet_Betreff_Body_und_Absender_und_haelt_sie_beisammen()
 		{
-			Posteingang(
+			string[][] eingang = {
 				new[] { "Mrs. Hudson", "Holmes zum Tee", "Um vier." },
 				new[] { "Inspector Lestrade", "Ein neuer Fall", "Mr. Holmes, bitte kommen Sie." },
 				new[] { "Sherlock Holmes", "Baker Street", "Morgen um zehn." },
-				new[] { "Dr. Watson", "Notizen", "Nichts Neues." });
+				new[] { "Dr. Watson", "Notizen", "Nichts Neues." } };
+			Posteingang(eingang);
 
 			fenster.Einlesen("holmes", false, true, false);
 
@@ -101,10 +102,10 @@ namespace Holmes.Tests
 			Assert.Equal(new[] { "Baker Street", "Ein neuer Fall", "Holmes zum Tee" }, Treffer(2).OrderBy(b => b));
 			for (int i = 0; i < betreff.Count; i++)
 			{
-				int mail = new[] { "Holmes zum Tee", "Ein neuer Fall", "Baker Street" }.ToList().IndexOf((string)betreff[i]);
-				Assert.Equal(new[] { "Mrs. Hudson", "Inspector Lestrade", "Sherlock Holmes" }[mail], Feld<ArrayList>(fenster, "Absender")[i]);
+				int mail = Array.FindIndex(eingang, m => m[1] == (string)betreff[i]);
+				Assert.Equal(eingang[mail][0], Feld<ArrayList>(fenster, "Absender")[i]);
 				Assert.Equal(DateTime.Parse("2004-03-1" + mail + " 10:30").ToString(), Feld<ArrayList>(fenster, "Gesendet")[i]);
-				Assert.StartsWith(new[] { "Um vier.", "Mr. Holmes", "Morgen" }[mail], (string)Feld<ArrayList>(fenster, "Body")[i]);
+				Assert.Equal(eingang[mail][2], Feld<ArrayList>(fenster, "Body")[i]);
 			}
 		}
 
