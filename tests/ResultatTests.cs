@@ -65,13 +65,18 @@ namespace Holmes.Tests
 		{
 			string pfad = Datei("watson-akten/plan.doc", "nichts");
 			string zeile = Datei("notiz.TXT", "erste Zeile\nDr. WATSON schreibt\n");
-			Index(pfad, zeile, Datei("leer.txt", "nichts"));
+			string plus = Datei("sprachen.txt", "Notizen zu C++");
+			Index(pfad, zeile, Datei("leer.txt", "nichts"), plus);
 
 			fenster.Einlesen("watson", true, false, false);
 
 			Assert.Equal(new[] { pfad, zeile }, Treffer(0));
 			// Eine .doc-Datei, deren Pfad passt, geht nicht noch durch Word.
 			Assert.Empty(Treffer(1));
+			// Zeichen wie + gelten im Begriff als Text.
+			StringSucher.StringSuchen sucher = new StringSucher.StringSuchen("c++");
+			Assert.Equal(1, sucher.groesse_text);
+			Assert.Equal(plus, sucher.abdafuer_text);
 		}
 
 		[Fact]
@@ -117,6 +122,8 @@ namespace Holmes.Tests
 			fenster.Einlesen("WATSON", false, false, true);
 
 			Assert.Equal(new[] { "www.example.org/a", "www.example.net/watson" }, Treffer(3));
+			// Jede Suche gibt ihre Verbindung frei, so bekommt auch die dritte noch Antwort.
+			for (int i = 0; i < 2; i++) Assert.Equal(2, new WebSucher.GetGoogle("watson").groesse_web);
 		}
 
 		[Fact]

@@ -119,10 +119,12 @@ namespace Dateisuche
 		/// <returns>gibt keinen Wert zurück</returns>
 		public void XMLDateifuellen()
 		{
+			XmlTextWriter textWriter = null;
+
 			try
 			{
 				// A null encoding makes the writer use UTF-8.
-				XmlTextWriter textWriter = new XmlTextWriter(Arbeitsverzeichnis+"\\test.xml",null);
+				textWriter = new XmlTextWriter(Arbeitsverzeichnis+"\\test.xml",null);
 
 				textWriter.Formatting = Formatting.Indented;
 				textWriter.Indentation = 3;
@@ -144,12 +146,16 @@ namespace Dateisuche
 				textWriter.WriteEndElement();
 				
 				textWriter.Flush();
-				textWriter.Close();
 			}
 			catch(Exception e)
 			{
 				// Any write failure is only logged to the console.
 				Console.WriteLine(e);
+			}
+			finally
+			{
+				// The file is closed after a write failure too, so that it is not left open.
+				if (textWriter != null) textWriter.Close();
 			}
 		}
 

@@ -49,10 +49,9 @@ namespace MailSucher
 			try
 			{
 			
-				// The term is used as a case-insensitive regular expression, so characters such as
-				// "." or "(" keep their regex meaning. An invalid pattern throws into the catch
-				// and leaves all lists empty.
-				Regex suchstring = new Regex(suchbegriff,RegexOptions.IgnoreCase);
+				// The term is escaped, so characters such as "." or "(" are matched as plain text,
+				// case-insensitively.
+				Regex suchstring = new Regex(Regex.Escape(suchbegriff),RegexOptions.IgnoreCase);
 		
 				Application mails = new ApplicationClass();
 				mails = new Microsoft.Office.Interop.Outlook.ApplicationClass();
@@ -76,14 +75,15 @@ namespace MailSucher
 
 
 					// Match throws on null input, so an empty body or subject is replaced by a
-					// single space first. SenderName gets no such replacement.
+					// single space first. SenderName cannot be set, so a missing one is matched as
+					// a space.
 					if (oMsg.Body == null) oMsg.Body = " ";
 					if (oMsg.Subject == null) oMsg.Subject = " ";
 
 
 					Match body = suchstring.Match(oMsg.Body);
 					Match subject = suchstring.Match(oMsg.Subject);
-					Match sender = suchstring.Match(oMsg.SenderName);
+					Match sender = suchstring.Match(oMsg.SenderName ?? " ");
 
 
 					if (body.Success || subject.Success || sender.Success)

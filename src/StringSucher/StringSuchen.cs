@@ -51,7 +51,8 @@ namespace StringSucher
 			// A null resolver stops the reader from fetching external resources.
 			reader.XmlResolver = null;
 			
-			Regex suchstring = new Regex(suchbegriff,RegexOptions.IgnoreCase);
+			// The term is escaped, so it is matched as plain text, case-insensitively.
+			Regex suchstring = new Regex(Regex.Escape(suchbegriff),RegexOptions.IgnoreCase);
 
 			while (reader.Read())
 			{

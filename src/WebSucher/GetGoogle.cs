@@ -43,6 +43,8 @@ namespace WebSucher
 		/// <returns>gibt keinen Wert zurück</returns>
 		public GetGoogle(string suchbegriff)
 		{
+			WebResponse answer = null;
+
 			try
 			{
 					
@@ -56,7 +58,7 @@ namespace WebSucher
 				WebRequest req = WebRequest.Create(postData);
 
 
-				WebResponse answer = req.GetResponse();
+				answer = req.GetResponse();
 
 
 				StreamReader readStream = new StreamReader (answer.GetResponseStream(),enc);
@@ -103,6 +105,12 @@ namespace WebSucher
 				// is 0.
 				Console.WriteLine(r);
 
+			}
+			finally
+			{
+				// Closing the answer also closes its stream and frees the connection for the
+				// next search.
+				if (answer != null) answer.Close();
 			}
 		}
 
