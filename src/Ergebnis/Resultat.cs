@@ -270,11 +270,11 @@ namespace Ergebnis
 					// n in each belongs to the same mail. The "m" row ids and the Absender and
 					// Gesendet lookups rely on this.
 					mails.zaehler = x;
-					tree.Nodes[2].Nodes.Add(new TreeNode(mails.abdafuer_mail));
-					Betreff. Add (mails.abdafuer_mail);
-					Gesendet.Add (mails.abdafuer_mail2);
-					Body.Add (mails.abdafuer_mail4);
-					Absender.Add(mails.abdafuer_mail3);
+					tree.Nodes[2].Nodes.Add(new TreeNode(mails.abdafuer_mail_betreff));
+					Betreff. Add (mails.abdafuer_mail_betreff);
+					Gesendet.Add (mails.abdafuer_mail_gesendet);
+					Body.Add (mails.abdafuer_mail_body);
+					Absender.Add(mails.abdafuer_mail_absender);
 				}
 
 			}

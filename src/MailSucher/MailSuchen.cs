@@ -100,7 +100,7 @@ namespace MailSucher
 						// groesse_mail can count Betreff alone.
 						Fundstellen_Mail_Betreff.Add(oMsg.Subject);
 						// ReceivedTime is stored as a DateTime and turned into text only when
-						// abdafuer_mail2 reads it.
+						// abdafuer_mail_gesendet reads it.
 						Fundstellen_Mail_Gesendet.Add(oMsg.ReceivedTime);
 						Fundstellen_Mail_Absender.Add(oMsg.SenderName);
 						Fundstellen_Mail_Body.Add(oMsg.Body);
@@ -145,7 +145,7 @@ namespace MailSucher
 		/// </summary>
 		/// 
 		/// <returns>gibt einen String den Betreff des betreffenden Arrayelements zurück</returns>
-		public string abdafuer_mail
+		public string abdafuer_mail_betreff
 		{
 			get
 			{
@@ -159,7 +159,7 @@ namespace MailSucher
 		/// </summary>
 		/// 
 		/// <returns>gibt einen String den Sendezeitpunkt des betreffenden Arrayelements zurück</returns>
-		public string abdafuer_mail2
+		public string abdafuer_mail_gesendet
 		{
 			get
 			{
@@ -173,7 +173,7 @@ namespace MailSucher
 		/// </summary>
 		/// 
 		/// <returns>gibt einen String den Absender des betreffenden Arrayelements zurück</returns>
-		public string abdafuer_mail3
+		public string abdafuer_mail_absender
 		{
 			get
 			{
@@ -187,7 +187,7 @@ namespace MailSucher
 		/// </summary>
 		/// 
 		/// <returns>gibt einen String den Body der des betreffenden Arrayelements zurück</returns>
-		public string abdafuer_mail4
+		public string abdafuer_mail_body
 		{
 			get
 			{
