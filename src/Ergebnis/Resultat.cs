@@ -174,7 +174,7 @@ namespace Ergebnis
 			this.Controls.Add(this.liste);
 			this.Name = "Resultat";
 			this.Text = "Resultat";
-			this.Load += new System.EventHandler(this.Nebenfenster_Load);
+			this.Load += new System.EventHandler(this.Resultat_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -188,7 +188,7 @@ namespace Ergebnis
 		/// <param name="e">Kann von dieser Methode nicht verwendet werden, wird für die Fehlervermeidung gebraucht</param>
 		/// 
 		/// <returns>gibt keinen Wert zurück</returns>
-		private void Nebenfenster_Load(object sender, System.EventArgs e)
+		private void Resultat_Load(object sender, System.EventArgs e)
 		{
 		
 		}
@@ -468,7 +468,7 @@ namespace Ergebnis
 					{
 						// Web hits open in Internet Explorer by name. Files open with the program
 						// the shell associates with them.
-						Process.Start( "IExplore.exe", Convert.ToString(liste.FocusedItem.SubItems[1].Text));
+						Process.Start( "IExplore.exe", liste.FocusedItem.SubItems[1].Text);
 					}
 					catch(Exception q)
 					{
@@ -481,7 +481,7 @@ namespace Ergebnis
 
 					try
 					{
-						Process.Start(Convert.ToString(liste.FocusedItem.SubItems[1].Text));
+						Process.Start(liste.FocusedItem.SubItems[1].Text);
 					}
 					catch(Exception q)
 					{
@@ -494,7 +494,7 @@ namespace Ergebnis
 
 					try
 					{
-						Process.Start(Convert.ToString(liste.FocusedItem.SubItems[1].Text));
+						Process.Start(liste.FocusedItem.SubItems[1].Text);
 					}
 					catch(Exception q)
 					{
