@@ -196,9 +196,9 @@ namespace Holmes
 				//Hier ist der Aufruf der Gui-Ausgabe
 
 				
-				Ergebnis.Resultat Ergebnisdatei = new Ergebnis.Resultat();
+				Ergebnis.Resultat Ergebnisfenster = new Ergebnis.Resultat();
 				// The window is shown empty and filled only after the pause below.
-				Ergebnisdatei.Show();
+				Ergebnisfenster.Show();
 
 				
 
@@ -207,7 +207,7 @@ namespace Holmes
 
 				// The text checkbox drives both the text search and the Word search. All searches
 				// run inside Einlesen, on the UI thread.
-				Ergebnisdatei.Einlesen (Suchbegriff.Text, Textchk.Checked, Mailchk.Checked, Webchk.Checked);
+				Ergebnisfenster.Einlesen (Suchbegriff.Text, Textchk.Checked, Mailchk.Checked, Webchk.Checked);
 			}
 
 			// The button is enabled again on both branches.

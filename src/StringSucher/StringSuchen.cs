@@ -89,9 +89,9 @@ namespace StringSucher
 
 									while((input_text=txt.ReadLine())!=null)
 									{
-										Match pfad_txt = suchstring.Match(input_text);
+										Match inhalt_txt = suchstring.Match(input_text);
 
-										if(pfad_txt.Success)
+										if(inhalt_txt.Success)
 										{
 											treffer_text++;
 										}
@@ -148,11 +148,11 @@ namespace StringSucher
 									string text_doc = pastedata.GetData(DataFormats.Text).ToString();
 
 									
-									Match pfad_doc = suchstring.Match(text_doc);
+									Match inhalt_doc = suchstring.Match(text_doc);
 
 									
 
-									if(pfad_doc.Success)
+									if(inhalt_doc.Success)
 									{
 										Fundstellen_Word.Add (datei_oeffnen);
 

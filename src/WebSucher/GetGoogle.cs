@@ -50,12 +50,12 @@ namespace WebSucher
 					
 				// The term is percent-encoded so that spaces or "&" cannot split the query. For
 				// example, "a b" becomes "a%20b".
-				string postData =  "http://www.google.de/search?q="+Uri.EscapeDataString(suchbegriff)+ "&ie=UTF-8&oe=UTF-8&hl=de&btnG=Google+Suche&meta=";
+				string adresse =  "http://www.google.de/search?q="+Uri.EscapeDataString(suchbegriff)+ "&ie=UTF-8&oe=UTF-8&hl=de&btnG=Google+Suche&meta=";
 
 				// UTF-8 decoding matches the oe=UTF-8 output requested in the query.
 				Encoding enc = System.Text.Encoding.GetEncoding("utf-8");
 
-				WebRequest req = WebRequest.Create(postData);
+				WebRequest req = WebRequest.Create(adresse);
 
 
 				answer = req.GetResponse();
