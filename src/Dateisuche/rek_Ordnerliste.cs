@@ -58,8 +58,7 @@ namespace Dateisuche
 		/// <returns>gibt keinen Wert zurück</returns>
 		public void Sucher(string strDirectory)
 		{
-			DirectoryInfo dir=null;
-			dir = new DirectoryInfo(strDirectory);
+			DirectoryInfo dir = new DirectoryInfo(strDirectory);
 
 			
 
@@ -84,13 +83,13 @@ namespace Dateisuche
 				for (int i=0 ; i < rtfFiles.Length; i++) Ordnerliste.Add(rtfFiles[i].FullName);
 
 
-				DirectoryInfo[] strDirs = dir.GetDirectories();
+				DirectoryInfo[] subDirs = dir.GetDirectories();
 		
 				// Subfolders named ReinstallBackups are skipped by comparing their string form
 				// case-sensitively, and so are links and junctions (ReparsePoint), which could
 				// lead back into a folder above. Every other subfolder is searched recursively, so
 				// the recursion is as deep as the folder tree.
-				for (int i=0 ; i < strDirs.Length; i++) if(Convert.ToString(strDirs[i])!="ReinstallBackups" && (strDirs[i].Attributes & FileAttributes.ReparsePoint)==0)Sucher(strDirs[i].FullName);
+				for (int i=0 ; i < subDirs.Length; i++) if(Convert.ToString(subDirs[i])!="ReinstallBackups" && (subDirs[i].Attributes & FileAttributes.ReparsePoint)==0)Sucher(subDirs[i].FullName);
 			}
 
 			catch (StackOverflowException e)
