@@ -54,7 +54,6 @@ namespace MailSucher
 				Regex suchstring = new Regex(Regex.Escape(suchbegriff),RegexOptions.IgnoreCase);
 		
 				Application mails = new ApplicationClass();
-				mails = new Microsoft.Office.Interop.Outlook.ApplicationClass();
 
 
 				oNameSpace = mails.GetNamespace("MAPI");
